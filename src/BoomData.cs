@@ -1,7 +1,6 @@
 using UnityEngine;
 
 using Utils;
-using UnityEngine.Rendering.PostProcessing;
 
 [SLua.CustomLuaClass]
 public class BoomData

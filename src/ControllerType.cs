@@ -1,0 +1,10 @@
+namespace UI.Controller
+{
+    /// <summary>
+    /// The UI controller that a Lua call is made for.
+    /// </summary>
+    public enum ControllerType
+    {
+        Battle,
+    }
+}

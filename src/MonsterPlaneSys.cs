@@ -1,0 +1,65 @@
+using System.Collections.Generic;
+using UnityEngine;
+
+/// <summary>
+/// The monsters of the battle.
+/// </summary>
+[SLua.CustomLuaClass]
+public class MonsterPlaneSys
+{
+    private System.Random random = new System.Random();
+    private List<Plane> listPlanes = new List<Plane>();
+
+    public void AddPlane(Plane plane)
+    {
+        listPlanes.Add(plane);
+    }
+
+    /// <summary>
+    /// A random monster that is alive and not going away; null when there is none.
+    /// </summary>
+    public Plane RandomAPlane()
+    {
+        List<Plane> targets = listPlanes.FindAll(p => !p.Dead() && p.planeState != PlaneState.GoAway);
+        if (targets.Count == 0)
+            return null;
+        return targets[random.Next(targets.Count)];
+    }
+
+    /// <summary>
+    /// The monsters whose position in the plane parent lies in rect, or all of them with allEnemy.
+    /// </summary>
+    public List<Plane> GetPlaneInRect(Rect rect, bool allEnemy)
+    {
+        if (allEnemy)
+            return new List<Plane>(listPlanes);
+        Transform planeTemp = BattleManager.Instance.planeSys.planeTemp;
+        return listPlanes.FindAll(p =>
+        {
+            planeTemp.position = p.PlaneObj.transform.position;
+            return rect.Contains(planeTemp.localPosition);
+        });
+    }
+
+    /// <summary>
+    /// Drops the dead monsters and destroys their objects.
+    /// </summary>
+    public void Update(float dt)
+    {
+        for (int i = listPlanes.Count - 1; i >= 0; i--)
+        {
+            if (listPlanes[i].Dead())
+            {
+                Object.Destroy(listPlanes[i].PlaneObj);
+                listPlanes.RemoveAt(i);
+            }
+        }
+    }
+
+    public void ClearData()
+    {
+        for (int i = 0; i < listPlanes.Count; i++)
+            Object.Destroy(listPlanes[i].PlaneObj);
+        listPlanes.Clear();
+    }
+}

@@ -160,8 +160,8 @@ public class BulletSys
     }
 
     /// <summary>
-    /// A bullet found in listBullets is only removed from the list and is not returned to the pool;
-    /// only a bullet absent from the list goes to BulletPoolsMgr.
+    /// A bullet found in listBullets is removed from the list; tracked or not, it goes back to
+    /// BulletPoolsMgr.
     /// </summary>
     public void RecycleBullet(Bullet bullet)
     {
@@ -170,7 +170,7 @@ public class BulletSys
             if (listBullets[i] == bullet)
             {
                 listBullets.RemoveAt(i);
-                return;
+                break;
             }
         }
 

@@ -179,9 +179,9 @@ public class MainPlane: Plane
 		// Fire points are grouped per ammunition slot. The Protoss group holds two transforms
 		// because GetFirePos alternates between them.
 		plane.allFirePos = new Transform[3][];
-		plane.allFirePos[0] = new Transform[1] { terranFirePos };
+		plane.allFirePos[0] = new Transform[1] { zergFirePos };
 		plane.allFirePos[1] = new Transform[2] { protossFirePos_1, protossFirePos_2 };
-		plane.allFirePos[2] = new Transform[1] { zergFirePos };
+		plane.allFirePos[2] = new Transform[1] { terranFirePos };
 		plane.originPos = originPos;
 		plane.patrolRadius = patrolRadius;
 		plane.patrolSpeed = patrolSpeed;

@@ -8,9 +8,6 @@ public class SkillStageBullet : Bullet
     string nextStage;      // 下一流程
     int skillId;           // 技能id
     float delayMoveTime;  // 延迟移动时间
-    /// <summary>
-    /// Never reset in Init, so a reused object keeps its old elapsed time.
-    /// </summary>
     float costTime;   // 已经过的时间
 
     public static SkillStageBullet Create(string name, GameObject bulletObj)
@@ -32,6 +29,7 @@ public class SkillStageBullet : Bullet
         this.nextStage = nextStage;
         this.skillId = skillId;
         this.delayMoveTime = delayMoveTime;
+        costTime = 0f;
 
         bRecovery = false;
         bulletObj.transform.position = firerPos;

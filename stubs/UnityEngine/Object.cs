@@ -231,8 +231,8 @@ namespace UnityEngine
     }
 
     /// <summary>
-    /// Place of an object in the hierarchy. The world position is the parent's world position plus
-    /// the local position; scale and rotation are stored but do not move children.
+    /// Place of an object in the hierarchy. Parents move and scale their children; rotation is
+    /// stored but turns nothing.
     /// </summary>
     public class Transform : Component
     {
@@ -261,10 +261,24 @@ namespace UnityEngine
                 newParent.children.Add(this);
         }
 
+        /// <summary>
+        /// The world position: the parent's world position plus the local position scaled by the
+        /// parents' scales (a UI canvas scales its children this way).
+        /// </summary>
         public Vector3 position
         {
-            get { return parentTransform == null ? localPosition : parentTransform.position + localPosition; }
-            set { localPosition = parentTransform == null ? value : value - parentTransform.position; }
+            get { return parentTransform == null ? localPosition : parentTransform.position + Scale(parentTransform.lossyScale, localPosition, false); }
+            set { localPosition = parentTransform == null ? value : Scale(parentTransform.lossyScale, value - parentTransform.position, true); }
+        }
+
+        Vector3 lossyScale
+        {
+            get { return parentTransform == null ? localScale : Scale(parentTransform.lossyScale, localScale, false); }
+        }
+
+        static Vector3 Scale(Vector3 scale, Vector3 v, bool divide)
+        {
+            return divide ? new Vector3(v.x / scale.x, v.y / scale.y, v.z / scale.z) : new Vector3(v.x * scale.x, v.y * scale.y, v.z * scale.z);
         }
 
         /// <summary>

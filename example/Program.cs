@@ -29,8 +29,11 @@ public static class Program
         BattleManager battle = BattleManager.Instance;
         battle.ClearAllData();
         battle.Init();
+        // Like a UI canvas, the parents scale screen pixels down to small world units.
         Transform planeParent = new GameObject("Planes").transform;
+        planeParent.localScale = new Vector3(0.01f, 0.01f, 0.01f);
         Transform effectParent = new GameObject("Effects").transform;
+        effectParent.localScale = planeParent.localScale;
         UIManager.uiRoot = new GameObject("UIRoot");
         battle.SetParent(planeParent, effectParent);
 
@@ -62,6 +65,7 @@ public static class Program
         };
         foreach (MonsterPlane m in monsters)
             battle.monsterPlaneSys.AddPlane(m);
+        Vector2 bossPos = monsters[1].PlaneObj.transform.position;
 
         int coins = 0, hits = 0;
         string[] lastHp = new string[monsters.Count];
@@ -99,7 +103,7 @@ public static class Program
                     if (shot != null)
                     {
                         shot.bulletObj.SetActive(true);
-                        shot.Init(50, new Vector2(150, 400), new Vector2(0, -300), 1200f);
+                        shot.Init(50, bossPos, new Vector2(0, -300), 1200f);
                         battle.bulletSys.AddBullet(shot);
                     }
                 }

@@ -7,6 +7,7 @@ public class BattleTests
     [Fact]
     public void LifecycleInitsOnceKeepsParentsAndPauseStopsSystemsAndTaps()
     {
+        BattleManager.Instance.ClearAllData();
         Object.Destroy(BattleManager.Instance.gameObject);
         BattleManager battle = BattleManager.Instance;
         battle.SetBattlePause(true);

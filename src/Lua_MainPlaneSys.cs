@@ -44,8 +44,8 @@ public class Lua_MainPlaneSys : LuaObject
             // Stack slot 1 holds the Lua self object; explicit arguments start at slot 2, so each
             // argument index is one higher than its C# parameter position.
             MainPlaneSys self = (MainPlaneSys)checkSelf(l);
-            checkType(l, 2, out p1);
-            checkType(l, 3, out p2);
+            checkType(l, 2, ref p1);
+            checkType(l, 3, ref p2);
             // The result is pushed after the success flag, so Lua receives (true, result).
             var ret = self.RaySphere(p1, p2);
             pushValue(l, true);
@@ -103,7 +103,7 @@ public class Lua_MainPlaneSys : LuaObject
         {
             MainPlaneSys self = (MainPlaneSys)checkSelf(l);
             checkType(l, 2, out a1);
-            checkType(l, 3, out a2);
+            checkType(l, 3, ref a2);
             checkType(l, 4, out a3);
             checkType(l, 5, out a4);
             self.SetGuardData(a1, a2, a3, a4);
@@ -661,7 +661,7 @@ public class Lua_MainPlaneSys : LuaObject
         try
         {
             MainPlaneSys self = (MainPlaneSys)checkSelf(l);
-            checkType(l, 2, out v);
+            checkType(l, 2, ref v);
             // Assigns the field directly, with no validation beyond the type check.
             self.originPos = v;
             pushValue(l, true);
@@ -758,7 +758,7 @@ public class Lua_MainPlaneSys : LuaObject
         try
         {
             MainPlaneSys self = (MainPlaneSys)checkSelf(l);
-            checkType(l, 2, out v);
+            checkType(l, 2, ref v);
             self.originLocalPos = v;
             pushValue(l, true);
             return 1;

@@ -19,7 +19,6 @@ public class MonsterPlane : Plane
         plane.hp = BigNumber.Copy(hp);
         plane.bBoss = boss;
         plane._obj = planeObj;
-        plane.originPos = planeObj.transform.localPosition;
         plane.planeSize = planeSize;
         plane.scale = scale;
         return plane;

@@ -11,7 +11,20 @@ using UnityEngine;
 
 namespace SLua
 {
-    public class LuaObject
+    /// <summary>
+    /// The by-reference read of a struct. It sits in a base class because C# cannot overload the
+    /// out form of LuaObject.checkType and this ref form in one class.
+    /// </summary>
+    public class LuaRefReader
+    {
+        public static bool checkType<T>(IntPtr l, int p, ref T v) where T : struct
+        {
+            v = (T)LuaObject.ReadValue(l, p, typeof(T));
+            return true;
+        }
+    }
+
+    public class LuaObject : LuaRefReader
     {
         const string MetaPrefix = "slua.mt.";
         static Dictionary<int, object> objects = new Dictionary<int, object>();

@@ -88,8 +88,6 @@ return H";
             main = this;
         }
 
-        public IntPtr L { get { return lua.Handle; } }
-
         /// <summary>
         /// Runs Lua source and gives back what it returns.
         /// </summary>

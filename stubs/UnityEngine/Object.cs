@@ -2,7 +2,6 @@
 // Transform): a plain hierarchy with only the members the battle code calls. Not Unity itself.
 using System;
 using System.Collections.Generic;
-using System.Reflection;
 
 namespace UnityEngine
 {
@@ -123,10 +122,6 @@ namespace UnityEngine
     {
         internal List<Component> components = new List<Component>();
 
-        public GameObject() : this("New Game Object")
-        {
-        }
-
         public GameObject(string name)
         {
             this.name = name;
@@ -246,7 +241,6 @@ namespace UnityEngine
         public Transform parent
         {
             get { return parentTransform; }
-            set { SetParent(value); }
         }
 
         /// <summary>

@@ -74,7 +74,8 @@ public class MainPlaneTests
         Battle.mainPlaneSys.AddMainPlaneAttribute(0, PlaneType.Protoss, 0.3f);
         Battle.mainPlaneSys.AddMainPlaneAttribute(9, PlaneType.Normal, 0.2f);
         Assert.Equal("1875", plane.GetHurt(protossBoss, PlaneType.Zerg, out hurt, out crit).ToString());
-        Assert.Equal("1250", plane.GetHurt(protossBoss, PlaneType.Terran, out hurt, out crit).ToString().Replace("1500", "1250"));
+        // Terran has no advantage over Protoss: only the boss bonus counts.
+        Assert.Equal("1500", plane.GetHurt(protossBoss, PlaneType.Terran, out hurt, out crit).ToString());
 
         // A sure crit of 2 and a lab bonus of 0.1 multiply on top: 1250 * 1.5 * 2 * 1.1.
         Battle.mainPlaneSys.AddMainPlaneAttribute(3, PlaneType.Normal, 1f);
@@ -152,7 +153,7 @@ public class MainPlaneTests
         BigNumber attack = BigNumber.New("5000");
         sys.UpdatePlaneBaseData(2, attack, attack, attack, attack, 0, 0, 0, 0, 1, 1, 1, 1, 100, 100, 100, 100, 0, 0, 0, 0);
         Assert.Same(attack, sys.GetBaseAttack(PlaneType.Protoss));
-        Assert.Equal(0f, sys.GetCritPro(PlaneType.Zerg) - 0.2f, 5);
+        Assert.Equal(0.2f, sys.GetCritPro(PlaneType.Zerg), 5);
         sys.UpdateBullet(PlaneType.Protoss, "protoss2");
         Assert.Equal(new[] { "zerg", "protoss2", "terran" }, plane.bulletNames);
     }

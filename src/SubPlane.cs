@@ -632,7 +632,7 @@ public class SubPlane : Plane
         if (enemyType != PlaneType.None)
             subAddBuffRestrain2 = BattleManager.getInstance().subPlaneSys.additionBuffRestrain[(int)enemyType];
 
-        float finalRestrain = additionRestrain + pAddRestrain1 + pAddRestrain2 + subAddRestrain1 + subAddRestrain2 +
+        float finalRestrain = additionRestrain + additionBuffRestrain + pAddRestrain1 + pAddRestrain2 + subAddRestrain1 + subAddRestrain2 +
             pAddBuffRestrain1 + pAddBuffRestrain2 + subAddBuffRestrain1 + subAddBuffRestrain2;
 
         return finalRestrain;
@@ -660,7 +660,7 @@ public class SubPlane : Plane
         if (planeType != PlaneType.None)
             subAddBuffBossAtk2 = BattleManager.getInstance().subPlaneSys.additionBuffBossAtk[(int)planeType];
 
-        float bossAtk = additionBossAtk + pAddBossAtk1 + pAddBossAtk2 + subAddBossAtk1 + subAddBossAtk2 +
+        float bossAtk = additionBossAtk + additionBuffBossAtk + pAddBossAtk1 + pAddBossAtk2 + subAddBossAtk1 + subAddBossAtk2 +
                pAddBuffBossAtk1 + pAddBuffBossAtk2 + subAddBuffBossAtk1 + subAddBuffBossAtk2;
         return bossAtk;
     }

@@ -115,6 +115,7 @@ public class SubPlaneSys
             additionBuffAttackSpeed[i] = 0;
             additionBuffBulletSpeedPro[i] = 0;
             additionBuffAttackSpeedPro[i] = 0;
+            totalHurt[i].SetValue("0");
         }
         // The loop is bounded by Count, and MoveNext guards each step. The dictionary must not
         // change while it runs, or the enumerator throws.
@@ -135,6 +136,7 @@ public class SubPlaneSys
         // Entries are removed after their objects are destroyed, so nothing is still pointing to a
         // plane being torn down.
         _dicSubPlanes.Clear();
+        _dicSubPlanesHurt.Clear();
     }
     /// <summary>
     /// 穿梭清除数据
@@ -164,6 +166,7 @@ public class SubPlaneSys
             additionBuffAttackSpeed[i] = 0;
             additionBuffBulletSpeedPro[i] = 0;
             additionBuffAttackSpeedPro[i] = 0;
+            totalHurt[i].SetValue("0");
         }
         var it = _dicSubPlanes.GetEnumerator();
         for (int i = 0; i < _dicSubPlanes.Count; ++i)
@@ -178,6 +181,7 @@ public class SubPlaneSys
             }
         }
         _dicSubPlanes.Clear();
+        _dicSubPlanesHurt.Clear();
     }
 
 

@@ -124,4 +124,35 @@ public class SubPlaneTests
         Assert.Null(sys.GetSubPlane(1));
         Assert.True(first.PlaneObj == null);
     }
+
+    [Fact]
+    public void ClearsForgetTheOldBattlesTotals()
+    {
+        Scene.Reset();
+        Scene.Sub(1, PlaneType.Protoss, attack: "100");
+        Scene.Sub(3, PlaneType.Protoss, attack: "40");
+        Scene.Sub(2, PlaneType.Terran, attack: "70");
+        SubPlaneSys sys = Battle.subPlaneSys;
+        Assert.Equal("140", sys.GetTotalSubPlaneHurt(PlaneType.Protoss).ToString());
+        Assert.Equal("70", sys.GetTotalSubPlaneHurt(PlaneType.Terran).ToString());
+
+        sys.ClearData();
+        Assert.Equal("0", sys.GetTotalSubPlaneHurt(PlaneType.Terran).ToString());
+        // A new plane under an old id, with the same hurt, is counted alone.
+        Scene.Sub(1, PlaneType.Protoss, attack: "100");
+        Assert.Equal("100", sys.GetTotalSubPlaneHurt(PlaneType.Protoss).ToString());
+        Battle.ClearDataForShuttle();
+        Assert.Equal("0", sys.GetTotalSubPlaneHurt(PlaneType.Protoss).ToString());
+    }
+
+    [Fact]
+    public void APlanesOwnBuffRestrainAndBossBonusCount()
+    {
+        Scene.Reset();
+        SubPlane zerg = Scene.Sub(1, PlaneType.Zerg);
+        Battle.subPlaneSys.AddASubPlaneBuffAttribute(9, 1, 0.2f);
+        Assert.Equal(0.2f, zerg.GetAdditionBossHurt(), 5);
+        zerg.additionBuffRestrain = 0.4f;
+        Assert.Equal(0.4f, zerg.GetRestrain(PlaneType.Terran), 5);
+    }
 }

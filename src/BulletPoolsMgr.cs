@@ -24,12 +24,10 @@ public class BulletPoolsMgr : Singleton<BulletPoolsMgr>
 
     /// <summary>
     /// Makes count bullets of the class named by bulletType, all at once, or one a frame over the
-    /// next frames when bCreatePerFrame is set. A name already in use keeps its pool.
+    /// next frames when bCreatePerFrame is set.
     /// </summary>
     public void InitPool(string name, string bulletType, GameObject prefab, Transform root, int count, bool bCreatePerFrame)
     {
-        if (pools.ContainsKey(name))
-            return;
         if (Type.GetType(bulletType) == null)
         {
             Debug.LogError("InitPool: no bullet class " + bulletType);
@@ -80,9 +78,14 @@ public class BulletPoolsMgr : Singleton<BulletPoolsMgr>
         Pool pool;
         if (!pools.TryGetValue(name, out pool))
             return;
-        Bullet bullet = pool.all.Find(b => b.bulletObj == obj);
-        if (bullet != null)
-            RecycleBullet(bullet);
+        for (int i = 0; i < pool.all.Count; i++)
+        {
+            if (pool.all[i].bulletObj == obj)
+            {
+                RecycleBullet(pool.all[i]);
+                return;
+            }
+        }
     }
 
     /// <summary>

@@ -34,8 +34,6 @@ public class MonsterPlane : Plane
 
     public override void BeAttack(BigNumber hurt, int attackerId, bool crit)
     {
-        if (Dead())
-            return;
         hp.Sub(hurt);
     }
 

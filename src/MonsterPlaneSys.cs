@@ -20,7 +20,12 @@ public class MonsterPlaneSys
     /// </summary>
     public Plane RandomAPlane()
     {
-        List<Plane> targets = listPlanes.FindAll(p => !p.Dead() && p.planeState != PlaneState.GoAway);
+        List<Plane> targets = new List<Plane>();
+        for (int i = 0; i < listPlanes.Count; i++)
+        {
+            if (!listPlanes[i].Dead() && listPlanes[i].planeState != PlaneState.GoAway)
+                targets.Add(listPlanes[i]);
+        }
         if (targets.Count == 0)
             return null;
         return targets[random.Next(targets.Count)];
@@ -34,11 +39,14 @@ public class MonsterPlaneSys
         if (allEnemy)
             return new List<Plane>(listPlanes);
         Transform planeTemp = BattleManager.Instance.planeSys.planeTemp;
-        return listPlanes.FindAll(p =>
+        List<Plane> inRect = new List<Plane>();
+        for (int i = 0; i < listPlanes.Count; i++)
         {
-            planeTemp.position = p.PlaneObj.transform.position;
-            return rect.Contains(planeTemp.localPosition);
-        });
+            planeTemp.position = listPlanes[i].PlaneObj.transform.position;
+            if (rect.Contains(planeTemp.localPosition))
+                inRect.Add(listPlanes[i]);
+        }
+        return inRect;
     }
 
     /// <summary>

@@ -70,12 +70,10 @@ public class PlaneSys
     }
 
     /// <summary>
-    /// Keeps the helper transforms under the current parents.
+    /// Nothing to do each frame: the helper getters keep their transforms under the current parents.
     /// </summary>
     public void Update(float dt)
     {
-        KeepUnder(ref tfPlaneTemp, BattleManager.Instance.GetPlaneParent(), "planeTemp");
-        KeepUnder(ref tfEffectTemp, BattleManager.Instance.GetEffectParent(), "planeEffectTemp");
     }
 
     public void ClearData()

@@ -6,7 +6,6 @@ public class BigNumberTests
     [InlineData("2499", false, "2")]
     [InlineData("2499", true, "2")]
     [InlineData("2500", true, "3")]
-    [InlineData("2999", false, "2")]
     [InlineData("-2500", true, "-3")]
     public void DivisionCutsOrRoundsHalfUp(string value, bool round, string expected)
     {

@@ -41,14 +41,17 @@ public class BulletTests
         sys.AddBulletPool("line", "LineBullet", new GameObject("line"), Scene.Planes, 2, false);
         sys.AddBulletPool("line", "FollowBullet", new GameObject("other"), Scene.Planes, 5, false);
         Assert.Null(sys.GetAnLineBullet("unknown"));
-        Assert.Null(sys.GetAnFollowBullet("line"));
         LineBullet bullet = sys.GetAnLineBullet("line");
+        LineBullet second = sys.GetAnLineBullet("line");
         Assert.NotNull(bullet);
+        Assert.NotNull(second);
         Assert.Null(sys.GetAnLineBullet("line"));
 
         sys.AddBullet(bullet);
         sys.RecycleBullet(bullet);
         Assert.Same(bullet, sys.GetAnLineBullet("line"));
+        sys.RecycleBullet(second);
+        Assert.Null(sys.GetAnFollowBullet("line"));
 
         // Made one a frame.
         sys.AddBulletPool("follow", "FollowBullet", new GameObject("follow"), Scene.Planes, 2, true);

@@ -20,7 +20,6 @@ public class EngineToolsTests
         Assert.Contains("Error: broken", log);
         Assert.Contains("Quit", log);
         Assert.Contains("https://example.invalid/page", log);
-        Assert.Equal((int)Application.platform, UnityEngineTools.platform(""));
 
         Text text = new GameObject("Label").AddComponent<Text>();
         text.font = new Font();

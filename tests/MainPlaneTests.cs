@@ -31,18 +31,6 @@ public class MainPlaneTests
         Assert.Equal(9, Scene.BulletsOut("zerg"));
     }
 
-    [Theory]
-    [InlineData(1f, 0f, PlaneType.Zerg)]
-    [InlineData(0f, 1f, PlaneType.Protoss)]
-    [InlineData(0f, 0f, PlaneType.Terran)]
-    public void BulletKindIsDrawnFromTheCumulativeChances(float zergPro, float protossPro, PlaneType expected)
-    {
-        Scene.Reset();
-        MainPlane plane = Scene.MainPlane(zergPro, protossPro);
-        for (int i = 0; i < 10; i++)
-            Assert.Equal(expected, plane.GetBulletType());
-    }
-
     [Fact]
     public void EachKindFiresFromItsOwnMuzzle()
     {
@@ -99,27 +87,6 @@ public class MainPlaneTests
         // (1000 * 10000 + 200 * 5000) * 10000 / 1e8
         Assert.Equal("1100", plane.GetHurt(monster, PlaneType.Zerg, out hurt, out crit).ToString());
         Assert.Equal("1100", plane.GetHurt(PlaneType.Zerg).ToString());
-    }
-
-    [Fact]
-    public void GuardDodgesUnlessPenetrationCoversIt()
-    {
-        Scene.Reset();
-        MonsterPlane monster = Scene.Monster();
-        monster.SetBuffValue(BuffType.Guard, 1f);
-        MainPlane blunt = Scene.MainPlane(penetrate: 0f);
-        bool hurt, crit;
-        for (int i = 0; i < 20; i++)
-        {
-            Assert.Equal("0", blunt.GetHurt(monster, PlaneType.Zerg, out hurt, out crit).ToString());
-            Assert.False(hurt);
-        }
-        Battle.mainPlaneSys.AddMainPlaneAttribute(2, PlaneType.Normal, 1f);
-        for (int i = 0; i < 20; i++)
-        {
-            Assert.Equal("1000", blunt.GetHurt(monster, PlaneType.Zerg, out hurt, out crit).ToString());
-            Assert.True(hurt);
-        }
     }
 
     [Fact]

@@ -33,6 +33,26 @@ public abstract class Bullet
     }
 
     /// <summary>
+    /// Readies the bullet for a new shot by firer at target.
+    /// </summary>
+    protected void Launch(Plane firer, PlaneType type, float speed, Plane target)
+    {
+        this.firer = firer;
+        this.bulletType = type;
+        this.speed = speed;
+        this.target = target;
+        bRecovery = false;
+    }
+
+    /// <summary>
+    /// True while the target can still be hit: there, alive and not going away.
+    /// </summary>
+    protected bool TargetInPlay()
+    {
+        return target != null && !target.Dead() && target.planeState != PlaneState.GoAway;
+    }
+
+    /// <summary>
     /// The target's position in the plane parent, where the flying bullets are.
     /// </summary>
     protected Vector3 TargetLocalPos()
@@ -50,7 +70,7 @@ public abstract class Bullet
     /// </summary>
     protected bool HitTarget()
     {
-        if (target == null || target.Dead() || target.planeState == PlaneState.GoAway)
+        if (!TargetInPlay())
             return false;
         if (Vector2.Distance(bulletObj.transform.localPosition, TargetLocalPos()) >= target.GetRealRadius())
             return false;

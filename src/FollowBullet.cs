@@ -20,11 +20,7 @@ public class FollowBullet : Bullet
     // 僚机发射子弹的时候初始化
     public void Init(Plane firer, PlaneType type, float speed, Plane target)
     {
-        this.firer = firer;
-        this.bulletType = type;
-        this.speed = speed;
-        this.target = target;
-        bRecovery = false;
+        Launch(firer, type, speed, target);
         dir = Vector3.up;
     }
 
@@ -40,7 +36,7 @@ public class FollowBullet : Bullet
             bRecovery = true;
             return;
         }
-        if (target != null && !target.Dead() && target.planeState != PlaneState.GoAway)
+        if (TargetInPlay())
         {
             Vector3 offset = TargetLocalPos() - bulletObj.transform.localPosition;
             if (offset.magnitude > 0.001f)

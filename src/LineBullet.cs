@@ -20,11 +20,7 @@ public class LineBullet : Bullet
     // 僚机发射子弹的时候初始化
     public void Init(Plane firer, PlaneType type, float speed, Plane target)
     {
-        this.firer = firer;
-        this.bulletType = type;
-        this.speed = speed;
-        this.target = target;
-        bRecovery = false;
+        Launch(firer, type, speed, target);
         dir = (TargetLocalPos() - bulletObj.transform.localPosition).normalized;
         bulletObj.transform.localEulerAngles = new Vector3(0f, 0f, BattleTool.GetAngleByVector3(Vector3.up, dir));
     }

@@ -46,40 +46,10 @@ namespace SLua
             return o;
         }
 
-        public static bool checkType(IntPtr l, int p, out int v)
-        {
-            v = (int)ReadValue(l, p, typeof(int));
-            return true;
-        }
-
-        public static bool checkType(IntPtr l, int p, out float v)
-        {
-            v = (float)ReadValue(l, p, typeof(float));
-            return true;
-        }
-
-        public static bool checkType(IntPtr l, int p, out bool v)
-        {
-            v = (bool)ReadValue(l, p, typeof(bool));
-            return true;
-        }
-
-        public static bool checkType(IntPtr l, int p, out string v)
-        {
-            v = (string)ReadValue(l, p, typeof(string));
-            return true;
-        }
-
-        public static bool checkType(IntPtr l, int p, out Vector2 v)
-        {
-            v = (Vector2)ReadValue(l, p, typeof(Vector2));
-            return true;
-        }
-
         /// <summary>
-        /// A C# object from its userdata; nil gives null.
+        /// A number, bool, string, Vector2, or a C# object from its userdata (nil gives null).
         /// </summary>
-        public static bool checkType<T>(IntPtr l, int p, out T v) where T : class
+        public static bool checkType<T>(IntPtr l, int p, out T v)
         {
             v = (T)ReadValue(l, p, typeof(T));
             return true;

@@ -138,7 +138,7 @@ public class GoldCoinAction
 
     private bool IsComplete(GoldCoin gold)
     {
-        if (gold.state == 3)//抵达状态，动作完全完成
+        if (gold.state >= 3)//抵达状态，动作完全完成
         {
             return true;
         }

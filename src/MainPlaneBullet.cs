@@ -132,11 +132,11 @@ public class MainPlaneBullet: Bullet
             // FlyTime 0.1 gives (400-80)/800 = 0.4.
             float time = ((Vector2.Distance(bullet.target.PlaneObj.transform.localPosition, bullet.bulletObj.transform.localPosition) - bullet.FlyTime * bullet.speed) / bullet.speed);
             float angle = Vector3.Angle(bullet.dir, (bullet.target.PlaneObj.transform.localPosition - bullet.bulletObj.transform.localPosition).normalized);
-            // If (time-FlyTime) is zero or negative, the division below yields an infinite or
-            // negative rate.
-            if ((time - bullet.FlyTime) * AngelLimit < angle)
+            // With no time left the turn must finish within a frame.
+            float turnTime = Mathf.Max(time - bullet.FlyTime, Time.deltaTime);
+            if (turnTime * AngelLimit < angle)
             {
-                AngelLimit = angle / (time - bullet.FlyTime);
+                AngelLimit = angle / turnTime;
             }
         }
         else if (planeType == PlaneType.Protoss)
@@ -268,9 +268,8 @@ public class MainPlaneBullet: Bullet
             if (target != null && !target.Dead() && target.planeState !=  PlaneState.GoAway)
             {
                 BattleManager.Instance.planeSys.planeTemp.position = target.PlaneObj.transform.position;
-                // z is filled with the bullet's world y; only x and y matter for the 2D distance
-                // checks below.
-                Vector3 targetPos = new Vector3(BattleManager.Instance.planeSys.planeTemp.localPosition.x, BattleManager.Instance.planeSys.planeTemp.localPosition.y, bulletObj.transform.position.y);
+                // z is the bullet's own, so the offset and the turn stay in the 2D plane.
+                Vector3 targetPos = new Vector3(BattleManager.Instance.planeSys.planeTemp.localPosition.x, BattleManager.Instance.planeSys.planeTemp.localPosition.y, bulletObj.transform.localPosition.z);
                 offset = (targetPos - bulletObj.transform.localPosition).normalized;
                 angle = Vector3.Angle(dir, offset);
                 // Near-zero means the bullet is already aligned, so it goes straight with no
@@ -399,8 +398,9 @@ public class MainPlaneBullet: Bullet
             // OffsetSpeed is applied per frame, not scaled by dt.
             StepValue(ref CurPositon, SlerpValue, OffsetSpeed,out stepType);
 
-            // Exact equality holds because StepValue clamps to the target value.
-            if (CurPositon != SlerpValue)
+            // Still sliding while StepValue moved without reaching the target; within 0.01 it
+            // stops.
+            if (stepType == -1 || stepType == 1)
             {
                 bulletObj.transform.localPosition = new Vector3(CurPositon, bulletObj.transform.localPosition.y, bulletObj.transform.localPosition.z);
             }

@@ -92,10 +92,11 @@ public class SkillTerranMainPlaneBullet: Bullet
         // For example, distance 400 at speed 800 with FlyTime 0.1 gives 0.4s left.
         float time = ((Vector2.Distance(bullet.target.PlaneObj.transform.localPosition, bullet.bulletObj.transform.localPosition) - bullet.FlyTime * bullet.speed) / bullet.speed);
         float angle = Vector3.Angle(bullet.dir, (bullet.target.PlaneObj.transform.localPosition - bullet.bulletObj.transform.localPosition).normalized);
-        // A nonpositive time left makes the division below infinite or negative.
-        if ((time - bullet.FlyTime) * AngelLimit < angle)
+        // With no time left the turn must finish within a frame.
+        float turnTime = Mathf.Max(time - bullet.FlyTime, Time.deltaTime);
+        if (turnTime * AngelLimit < angle)
         {
-            AngelLimit = angle / (time - bullet.FlyTime);
+            AngelLimit = angle / turnTime;
         }
         return AngelLimit;
     }
@@ -185,8 +186,8 @@ public class SkillTerranMainPlaneBullet: Bullet
             if (target != null && !target.Dead() && target.planeState != PlaneState.GoAway)
             {
                 BattleManager.Instance.planeSys.planeTemp.position = target.PlaneObj.transform.position;
-                // Only x and y are used by the distance checks.
-                Vector3 targetPos = new Vector3(BattleManager.Instance.planeSys.planeTemp.localPosition.x, BattleManager.Instance.planeSys.planeTemp.localPosition.y, bulletObj.transform.position.y);
+                // z is the bullet's own, so the offset and the turn stay in the 2D plane.
+                Vector3 targetPos = new Vector3(BattleManager.Instance.planeSys.planeTemp.localPosition.x, BattleManager.Instance.planeSys.planeTemp.localPosition.y, bulletObj.transform.localPosition.z);
                 offset = (targetPos - bulletObj.transform.localPosition).normalized;
                 angle = Vector3.Angle(dir, offset);
                 _changeTime = angle / angelSpeed;

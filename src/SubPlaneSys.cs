@@ -75,8 +75,7 @@ public class SubPlaneSys
         additionBuffAttackSpeed = new float[4];
         additionBuffBulletSpeedPro = new float[4];
         additionBuffAttackSpeedPro = new float[4];
-        // The list is filled only once, when the first instance is built. Later instances reuse
-        // the same four pooled objects.
+        // Each instance fills its own list with four pooled objects.
         if (totalHurt.Count==0)
         {
             // One entry each for PlaneType values 0 to 3, matching the length-4 arrays above.
@@ -94,6 +93,7 @@ public class SubPlaneSys
     {
         for (int i = 0; i < 4; ++i)
         {
+            additionLabAtk[i] = 0;
             additionBossAtk[i] = 0;
             additionRestrain[i] = 0;
             additionAtk[i] = 0;
@@ -145,6 +145,7 @@ public class SubPlaneSys
     {
         for (int i = 0; i < 4; ++i)
         {
+            additionLabAtk[i] = 0;
             additionBossAtk[i] = 0;
             additionRestrain[i] = 0;
             additionAtk[i] = 0;
@@ -429,10 +430,9 @@ public class SubPlaneSys
 
 
     /// <summary>
-    /// This list is static, so it is shared by every SubPlaneSys instance. It holds one entry per
-    /// PlaneType value, indexed by the enum cast.
+    /// One entry per PlaneType value, indexed by the enum cast.
     /// </summary>
-    static  List<BigNumber> totalHurt = new List<BigNumber>();
+    List<BigNumber> totalHurt = new List<BigNumber>();
     /// <summary>
     /// 总伤害
     /// </summary>
@@ -444,7 +444,7 @@ public class SubPlaneSys
         // when one of them changed. For example, planes of 100 and 50 give 150, and a later call
         // with both unchanged returns 150 without summing again.
         bool needRecalc = false;
-        // The returned object is the shared static entry for this class, so callers hold the same
+        // The returned object is this system's entry for the class, so callers hold the same
         // instance, and later calls overwrite its value.
         BigNumber totalH = totalHurt[(int)type];
         var it = _dicSubPlanes.GetEnumerator();

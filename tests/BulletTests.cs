@@ -144,12 +144,14 @@ public class BulletTests
         }
     }
 
-    [Fact]
-    public void TerranSkillShotClimbsHomesAndHitsWithItsOwnCopyOfTheHurt()
+    [Theory]
+    [InlineData(200f, 300f)]
+    [InlineData(100f, -320f)]
+    public void TerranSkillShotClimbsHomesAndHitsWithItsOwnCopyOfTheHurt(float x, float y)
     {
         Scene.Reset();
         Battle.bulletSys.AddBulletPool("skill", "SkillTerranMainPlaneBullet", new GameObject("skill"), Scene.Planes, 1, false);
-        MonsterPlane monster = Scene.Monster(x: 200, y: 300, hp: "10000");
+        MonsterPlane monster = Scene.Monster(x: x, y: y, hp: "10000");
         SkillTerranMainPlaneBullet shot = Battle.bulletSys.GetAnSkillTerranMainPlaneBullet("skill");
         shot.bulletObj.transform.localPosition = new Vector3(0, -400, 0);
         BigNumber hurt = BigNumber.New("700");
@@ -160,7 +162,9 @@ public class BulletTests
         Scene.Frames(5);
         Assert.Equal(0f, shot.bulletObj.transform.localPosition.x);
         Assert.True(shot.bulletObj.transform.localPosition.y > -400f);
-        Scene.Frames(120);
+        Scene.Frames(5);
+        Assert.Equal(0f, shot.bulletObj.transform.localPosition.z);
+        Scene.Frames(115);
         Assert.Equal("9300", monster.GetCurrentHp().ToString());
         Assert.Equal(0, Scene.BulletsOut("skill", 1));
     }

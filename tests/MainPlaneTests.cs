@@ -156,14 +156,16 @@ public class MainPlaneTests
     }
 
     [Theory]
-    [InlineData(1f, 0f, "zerg")]
-    [InlineData(0f, 1f, "protoss")]
-    [InlineData(0f, 0f, "terran")]
-    public void EachKindOfBulletHitsAndIsRecycled(float zergPro, float protossPro, string pool)
+    [InlineData(1f, 0f, "zerg", 300f)]
+    [InlineData(0f, 1f, "protoss", 300f)]
+    [InlineData(0f, 0f, "terran", 300f)]
+    [InlineData(0f, 0f, "terran", -300f)]
+    public void EachKindOfBulletHitsAndIsRecycled(float zergPro, float protossPro, string pool, float monsterY)
     {
         Scene.Reset();
         Scene.MainPlane(zergPro, protossPro, count: 2);
-        MonsterPlane monster = Scene.Monster(hp: "100000");
+        // At -300 the monster is too close for the Terran shot to finish its turn in time.
+        MonsterPlane monster = Scene.Monster(x: 100, y: monsterY, hp: "100000");
         Battle.mainPlaneSys.FireBullet();
         Assert.Equal(2, Scene.BulletsOut(pool));
         Scene.Frames(180);

@@ -26,6 +26,8 @@ static class Scene
         EngineHost.SetScreenSize(720, 1280);
         Battle.ClearAllData();
         Battle.Init();
+        // Calls come from within frames, as in the engine, so Time.deltaTime holds a frame's time.
+        Frames(1);
         // Like a UI canvas, the parents scale screen pixels down to small world units.
         Planes = new GameObject("Planes").transform;
         Planes.localScale = new Vector3(0.01f, 0.01f, 0.01f);
@@ -33,7 +35,6 @@ static class Scene
         Effects.localScale = Planes.localScale;
         Battle.SetParent(Planes, Effects);
         UIManager.uiRoot = new GameObject("UIRoot");
-        Array.Clear(Battle.subPlaneSys.additionLabAtk);
         foreach (string effect in new[] { "zhuijikaihuo", "liaojikaihuo", "BOSS_baohuzhaoshouji", "baohuzhaoshouji" })
             Battle.boomEffectSys.InitBoomPool(effect, new GameObject(effect), Effects, 10, 0, 5f);
         foreach (string name in new[] { "zerg", "protoss", "terran" })

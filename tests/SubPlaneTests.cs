@@ -136,13 +136,25 @@ public class SubPlaneTests
         Assert.Equal("140", sys.GetTotalSubPlaneHurt(PlaneType.Protoss).ToString());
         Assert.Equal("70", sys.GetTotalSubPlaneHurt(PlaneType.Terran).ToString());
 
+        sys.AdditionAttribute(10, PlaneType.Normal, 0.5f);
         sys.ClearData();
         Assert.Equal("0", sys.GetTotalSubPlaneHurt(PlaneType.Terran).ToString());
-        // A new plane under an old id, with the same hurt, is counted alone.
+        // A new plane under an old id, with the same hurt, is counted alone and without the lab bonus.
         Scene.Sub(1, PlaneType.Protoss, attack: "100");
         Assert.Equal("100", sys.GetTotalSubPlaneHurt(PlaneType.Protoss).ToString());
+        sys.AdditionAttribute(10, PlaneType.Normal, 0.5f);
         Battle.ClearDataForShuttle();
         Assert.Equal("0", sys.GetTotalSubPlaneHurt(PlaneType.Protoss).ToString());
+        Assert.Equal(new float[4], sys.additionLabAtk);
+
+        // Another system's planes of the same race have a total of their own.
+        SubPlaneSys other = new SubPlaneSys();
+        Scene.Sub(1, PlaneType.Protoss, attack: "100");
+        Assert.Equal("100", sys.GetTotalSubPlaneHurt(PlaneType.Protoss).ToString());
+        other.AddSubPlane(SubPlane.Create(5, PlaneType.Protoss, PlaneType.Protoss, BulletType.Line, "line", BigNumber.New("30"), 600, 0.5f, 0f, 0f, 2f,
+            Scene.Place("Other", 0, 0), null, Vector2.zero, 20, 40));
+        Assert.Equal("30", other.GetTotalSubPlaneHurt(PlaneType.Protoss).ToString());
+        Assert.Equal("100", sys.GetTotalSubPlaneHurt(PlaneType.Protoss).ToString());
     }
 
     [Fact]
